@@ -46,7 +46,7 @@ namespace lldpd
             byte[] adapterMac = new byte[oiddata.length];
             // Data starts 8 bytes in, right after the two UInt32 fields. The length read back is
             // the count the driver actually wrote.
-            Marshal.Copy((IntPtr)((int)OidData + (int)8), adapterMac, 0, (int)oiddata.length);
+            Marshal.Copy((IntPtr)((long)OidData + (long)8), adapterMac, 0, (int)oiddata.length);
             Marshal.FreeHGlobal(OidData);
             PacketCloseAdapter(lpAdapter);
             return adapterMac;
