@@ -146,8 +146,8 @@ namespace lldpd
             [MarshalAs(UnmanagedType.U2)]
             public short sin_port;
             public in_addr sin_addr;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-            public string sin_zero;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+            public byte[] sin_zero;
         }
 
         public struct bpf_program
