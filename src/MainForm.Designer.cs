@@ -145,26 +145,26 @@ namespace lldpd
             this.PerformLayout();
         }
 
-        private Label labelInterface;
-        private Label labelMode;
-        private Label labelTxInt;
-        private Label labelTxHold;
-        private Label labelTxDelay;
-        private Label labelReInit;
-        private ComboBox comboBoxInterface;
-        private CheckBox checkBoxPromiscuous;
-        private ComboBox comboBoxMode;
-        private NumericUpDown numericUpDownTxInt;
-        private NumericUpDown numericUpDownTxHold;
-        private NumericUpDown numericUpDownTxDelay;
-        private NumericUpDown numericUpDownReInit;
-        private Button buttonApply;
-        private ListView listViewNeighbors;
-        private ColumnHeader columnHeaderChassisID;
-        private ColumnHeader columnHeaderPortID;
-        private ColumnHeader columnHeaderTTL;
-        private ColumnHeader columnHeaderPortDescription;
-        private ColumnHeader columnHeaderSystemName;
-        private ColumnHeader columnHeaderSystemDescription;
+        internal Label labelInterface;
+        internal Label labelMode;
+        internal Label labelTxInt;
+        internal Label labelTxHold;
+        internal Label labelTxDelay;
+        internal Label labelReInit;
+        internal ComboBox comboBoxInterface;
+        internal CheckBox checkBoxPromiscuous;
+        internal ComboBox comboBoxMode;
+        internal NumericUpDown numericUpDownTxInt;
+        internal NumericUpDown numericUpDownTxHold;
+        internal NumericUpDown numericUpDownTxDelay;
+        internal NumericUpDown numericUpDownReInit;
+        internal Button buttonApply;
+        internal ListView listViewNeighbors;
+        internal ColumnHeader columnHeaderChassisID;
+        internal ColumnHeader columnHeaderPortID;
+        internal ColumnHeader columnHeaderTTL;
+        internal ColumnHeader columnHeaderPortDescription;
+        internal ColumnHeader columnHeaderSystemName;
+        internal ColumnHeader columnHeaderSystemDescription;
     }
 }

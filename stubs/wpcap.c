@@ -9,11 +9,19 @@
 #include <pcap/pcap.h>
 #undef pcap_next_ex
 #include <dlfcn.h>
+#include <poll.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <sys/socket.h>
+
+/*
+ * WinPcap's pcap_next_ex returns 0 once the read timeout has passed without a frame; libpcap's
+ * can wait for ever on an idle link. So handles are opened nonblocking, and pcap_next_ex waits
+ * here for up to read_timeout ms (the one WinPcap.cs gives every handle).
+ */
+static int read_timeout_ms;
 
 /* WinPcap's packet header: 32-bit seconds and microseconds. */
 struct win_pkthdr
@@ -106,13 +114,16 @@ pcap_t *pcap_open(const char *source, int snaplen, int flags, int read_timeout, 
 {
 	char prefix[256];
 	const char *name = split_source(source, prefix, sizeof prefix, errbuf);
+	pcap_t *p;
 
-	if (name == NULL)
+	if (name == NULL || (p = pcap_open_live(name, snaplen, flags & PCAP_OPENFLAG_PROMISCUOUS, read_timeout, errbuf)) == NULL)
 		return NULL;
-	return pcap_open_live(name, snaplen, flags & PCAP_OPENFLAG_PROMISCUOUS, read_timeout, errbuf);
+	read_timeout_ms = read_timeout;
+	pcap_setnonblock(p, 1, errbuf);
+	return p;
 }
 
-/* libpcap's own pcap_next_ex, with the header handed back in WinPcap's layout. */
+/* libpcap's own pcap_next_ex, bounded by the read timeout, with the header in WinPcap's layout. */
 int pcap_next_ex(pcap_t *p, struct win_pkthdr **header, const u_char **data)
 {
 	static __thread struct win_pkthdr win;
@@ -123,6 +134,12 @@ int pcap_next_ex(pcap_t *p, struct win_pkthdr **header, const u_char **data)
 	if (next_ex == NULL)
 		next_ex = dlsym(RTLD_NEXT, "pcap_next_ex");
 	ret = next_ex(p, &h, data);
+	if (ret == 0)
+	{
+		struct pollfd fd = { pcap_get_selectable_fd(p), POLLIN, 0 };
+		poll(&fd, 1, read_timeout_ms);
+		ret = next_ex(p, &h, data);
+	}
 	if (ret > 0)
 	{
 		win.tv_sec = (int32_t)h->ts.tv_sec;
