@@ -49,7 +49,6 @@ namespace lldpd
 
         private Dictionary<string, Neighbor> neighbors = new Dictionary<string, Neighbor>();
         private WinPcap.Adapter adapter;
-        private WinPcap.OnRecvHandler onRecv;
         private Timer txTimer;
         private Timer ageTimer;
         private bool started;
@@ -84,8 +83,7 @@ namespace lldpd
             started = true;
             if (settings.Mode == "RxOnly" || settings.Mode == "TxRx")
             {
-                onRecv = new WinPcap.OnRecvHandler(OnRecv);
-                WinPcap.OnRecv += onRecv;
+                WinPcap.OnRecv += OnRecv;
                 WinPcap.RxStart();
                 ageTimer = new Timer(delegate { Age(DateTime.Now); }, null, 1000, 1000);
             }
@@ -130,7 +128,7 @@ namespace lldpd
             if (ageTimer != null)
             {
                 WinPcap.RxStop();
-                WinPcap.OnRecv -= onRecv;
+                WinPcap.OnRecv -= OnRecv;
                 ageTimer.Dispose();
                 ageTimer = null;
                 // The receive thread ends once pcap_next_ex returns (20 ms read timeout), and
