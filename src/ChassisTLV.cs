@@ -38,7 +38,6 @@ namespace lldpd
 
         public ChassisTLV(byte[] data, ref int idx) : base(data, ref idx)
         {
-            if (idx < 0) return;
             // A zero-length value yields an empty ID with subtype 0.
             if (Length < 1)
             {

@@ -19,7 +19,6 @@ namespace lldpd
 
         public StringTLV(byte[] data, ref int idx) : base(data, ref idx)
         {
-            if (idx < 0) return;
             desc = Value;
         }
 

@@ -30,7 +30,6 @@ namespace lldpd
 
         public TTLTLV(byte[] data, ref int idx) : base(data, ref idx)
         {
-            if (idx < 0) return;
             // A value shorter than 2 bytes leaves Ttl at 0.
             if (Value.Length < 2) return;
             Ttl = (Value[0] << 8) | Value[1];

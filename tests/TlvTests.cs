@@ -30,6 +30,17 @@ namespace lldpd.Tests
             TLV end = new TLV(data, ref idx);
             Assert.Equal(-1, idx);
             Assert.Equal(0, end.TLVType);
+
+            // A TLV that ends the buffer is still read.
+            byte[] mac = { 0x02, 0xaa, 0xbb, 0xcc, 0xdd, 0xee };
+            idx = 0;
+            Assert.Equal("02-aa-bb-cc-dd-ee", new ChassisTLV(new ChassisTLV(1, 7, 4, mac).TLVToBytes(), ref idx).ToString());
+            idx = 0;
+            Assert.Equal("02-aa-bb-cc-dd-ee", new PortIDTLV(new PortIDTLV(2, 7, 3, mac).TLVToBytes(), ref idx).ToString());
+            idx = 0;
+            Assert.Equal(120, new TTLTLV(new TTLTLV(3, 2, 120).TLVToBytes(), ref idx).TTL);
+            idx = 0;
+            Assert.Equal("up", new StringTLV(new byte[] { 0x08, 0x02, 0x75, 0x70 }, ref idx).ToString());
         }
 
         [Fact]
