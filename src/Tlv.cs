@@ -72,7 +72,7 @@ namespace lldpd
         //====================================================================================
         public override string ToString()
         {
-            string st = new string('\0', 1);
+            string st = "";
             foreach (byte b in Value)
             {
                 st += string.Format("{0:x2}", b);

@@ -332,9 +332,11 @@ namespace lldpd
                 // polling continues.
                 if (ret > 0)
                 {
-                    if (OnRecv != null)
+                    // Read once, so a handler removed meanwhile on the UI thread leaves no null.
+                    OnRecvHandler onRecv = OnRecv;
+                    if (onRecv != null)
                     {
-                        OnRecv(pktData, pktHeader);
+                        onRecv(pktData, pktHeader);
                     }
                 }
                 // Yields for a moment between polls so the loop does not spin at full speed.
