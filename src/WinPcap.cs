@@ -158,9 +158,7 @@ namespace lldpd
         }
 
         /// <summary>
-        /// pcap_next_ex fills its second argument with the header, so Loop's variable pktData holds
-        /// the header and is passed here as pkt_hdr. Handlers run on the receive thread, not the UI
-        /// thread.
+        /// Handlers run on the receive thread, not the UI thread.
         /// </summary>
         public delegate void OnRecvHandler(IntPtr pkt_hdr, IntPtr pkt_data);
         public static event OnRecvHandler OnRecv;
@@ -326,7 +324,7 @@ namespace lldpd
 
             while (true)
             {
-                int ret = pcap_next_ex(handle, ref pktData, ref pktHeader);
+                int ret = pcap_next_ex(handle, ref pktHeader, ref pktData);
 
                 // 0 means the read timed out and negative means an error. Both are ignored and
                 // polling continues.
@@ -336,7 +334,7 @@ namespace lldpd
                     OnRecvHandler onRecv = OnRecv;
                     if (onRecv != null)
                     {
-                        onRecv(pktData, pktHeader);
+                        onRecv(pktHeader, pktData);
                     }
                 }
                 // Yields for a moment between polls so the loop does not spin at full speed.
