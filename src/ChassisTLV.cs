@@ -55,8 +55,6 @@ namespace lldpd
          */
         public override string ToString()
         {
-            string str;
-
             // Listed subtypes print as ASCII, six dashed hex octets or four dotted decimals. Any
             // other subtype, or an ID too short for its format, yields "Invalid SubType" instead
             // of an exception.
@@ -67,18 +65,15 @@ namespace lldpd
                 case 3:
                 case 6:
                 case 7:
-                    str = System.Text.Encoding.ASCII.GetString(ChassisID);
-                    return str;
+                    return System.Text.Encoding.ASCII.GetString(ChassisID);
                 case 4:
                     if (ChassisID.Length < 6) return "Invalid SubType";
-                    str = string.Format("{0:x2}-{1:x2}-{2:x2}-{3:x2}-{4:x2}-{5:x2}",
+                    return string.Format("{0:x2}-{1:x2}-{2:x2}-{3:x2}-{4:x2}-{5:x2}",
                         ChassisID[0], ChassisID[1], ChassisID[2], ChassisID[3], ChassisID[4], ChassisID[5]);
-                    return str;
                 case 5:
                     if (ChassisID.Length < 4) return "Invalid SubType";
-                    str = string.Format("{0:d}.{1:d}.{2:d}.{3:d}",
+                    return string.Format("{0:d}.{1:d}.{2:d}.{3:d}",
                         ChassisID[0], ChassisID[1], ChassisID[2], ChassisID[3]);
-                    return str;
                 default:
                     return "Invalid SubType";
             }

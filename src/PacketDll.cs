@@ -21,18 +21,18 @@ namespace lldpd
         {
            
             IntPtr lpAdapter = PacketOpenAdapter(name);
-            if (lpAdapter == (IntPtr)0)
+            if (lpAdapter == IntPtr.Zero)
             {
                 Console.WriteLine("Error PacketOpenAdapter");
                 return null;
             }
             IntPtr OidData;
             PacketDll.Packet_OID_Data oiddata;
-            oiddata.oid = (uint)0x01010101;
-            oiddata.length = (uint)100;
+            oiddata.oid = 0x01010101;
+            oiddata.length = 100;
             // 108 bytes: the 8-byte header (oid and length) plus the 100 data bytes announced in
             // length.
-            OidData = Marshal.AllocHGlobal((int)108);
+            OidData = Marshal.AllocHGlobal(108);
             Marshal.StructureToPtr(oiddata, OidData, false);
             int ret = PacketRequest(lpAdapter, 0, OidData);
             if (ret == 0)
@@ -46,7 +46,7 @@ namespace lldpd
             byte[] adapterMac = new byte[oiddata.length];
             // Data starts 8 bytes in, right after the two UInt32 fields. The length read back is
             // the count the driver actually wrote.
-            Marshal.Copy((IntPtr)((long)OidData + (long)8), adapterMac, 0, (int)oiddata.length);
+            Marshal.Copy((IntPtr)((long)OidData + 8), adapterMac, 0, (int)oiddata.length);
             Marshal.FreeHGlobal(OidData);
             PacketCloseAdapter(lpAdapter);
             return adapterMac;

@@ -55,7 +55,6 @@ namespace lldpd
          */
         public override string ToString()
         {
-            string str;
             // Subtype 3 prints six dashed hex octets and 4 prints four dotted decimals. An ID too
             // short for its format yields "Invalid SubType".
             switch (SubType)
@@ -65,18 +64,15 @@ namespace lldpd
                 case 5:
                 case 6:
                 case 7:
-                    str = System.Text.Encoding.ASCII.GetString(PortID);
-                    return str;
+                    return System.Text.Encoding.ASCII.GetString(PortID);
                 case 3:
                     if (PortID.Length < 6) return "Invalid SubType";
-                    str = string.Format("{0:x2}-{1:x2}-{2:x2}-{3:x2}-{4:x2}-{5:x2}",
+                    return string.Format("{0:x2}-{1:x2}-{2:x2}-{3:x2}-{4:x2}-{5:x2}",
                       PortID[0], PortID[1], PortID[2], PortID[3], PortID[4], PortID[5]);
-                    return str;
                 case 4:
                     if (PortID.Length < 4) return "Invalid SubType";
-                    str = string.Format("{0:d}.{1:d}.{2:d}.{3:d}",
+                    return string.Format("{0:d}.{1:d}.{2:d}.{3:d}",
                       PortID[0], PortID[1], PortID[2], PortID[3]);
-                    return str;
                 default:
                     return "Invalid SubType";
             }

@@ -174,11 +174,11 @@ namespace lldpd
         {
             adapters = new ArrayList();
 
-            IntPtr alldevs = new IntPtr(0); ;
+            IntPtr alldevs = IntPtr.Zero;
             StringBuilder errbuf = new StringBuilder(PCAP_ERRBUF_SIZE);
 
             String source = "rpcap://";
-            if (mode == true)
+            if (mode)
             {
                 source = string.Format("rpcap://{0}:{1}", server, port);
             }
@@ -244,7 +244,7 @@ namespace lldpd
 
             handle = pcap_open(adapterName, MAX_RECV_SIZE, promiscuous, read_timeout, ref auth, errbuf);
 
-            if (handle.Equals(IntPtr.Zero) == true)
+            if (handle.Equals(IntPtr.Zero))
             {
                 MessageBox.Show(errbuf.ToString(), "ERROR",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -257,7 +257,7 @@ namespace lldpd
         public static void PcapClose()
         {
             // Returns without action when nothing was ever opened.
-            if(handle.Equals(IntPtr.Zero) == true)
+            if(handle.Equals(IntPtr.Zero))
             {
                 return;
             }
@@ -319,8 +319,8 @@ namespace lldpd
 
         private static void Loop()
         {
-            IntPtr pktHeader = new IntPtr(0);
-            IntPtr pktData = new IntPtr(0);
+            IntPtr pktHeader = IntPtr.Zero;
+            IntPtr pktData = IntPtr.Zero;
 
             while (true)
             {
